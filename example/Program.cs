@@ -83,15 +83,15 @@ public static class Program
         for (string line; (line = Console.ReadLine()) != null; Screen())
         {
             var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-            if (w.Length < 2) continue;
-            if (w[0] == "wait")
+            if (w.Length == 0) continue;
+            if (w[0] == "wait" && w.Length == 2)
             {
                 Engine.Run(float.Parse(w[1], CultureInfo.InvariantCulture));
                 continue;
             }
             // OBJECT METHOD [ARGUMENT]: a public method of the object or of one of its components.
             var hit = Engine.Objects.Where(o => o.name == w[0]).SelectMany(o => new object[] { o }.Concat(o.components))
-                .SelectMany(c => c.GetType().GetMethods().Where(m => m.Name == w[1] && m.GetParameters().Length == w.Length - 2).Select(m => (c, m)))
+                .SelectMany(c => c.GetType().GetMethods().Where(m => m.GetParameters().Length == w.Length - 2 && m.Name == w[1]).Select(m => (c, m)))
                 .FirstOrDefault();
             if (hit.m == null) Console.WriteLine("No object or method: " + line);
             else hit.m.Invoke(hit.c, hit.m.GetParameters().Select(p => Convert.ChangeType(w[2], p.ParameterType, CultureInfo.InvariantCulture)).ToArray());
