@@ -29,7 +29,7 @@ public class AdShow : MonoBehaviour
         instance = this;
     }
 
-    void disablle()
+    void DisablePausePanel()
     {
         pausepanel.SetActive(false);
     }
@@ -83,7 +83,7 @@ public class AdShow : MonoBehaviour
         {
             // Runs every frame while the panel is open and Ads is 0, queuing another call each
             // frame, so the panel closes 5 seconds after it opened.
-            Invoke("disablle",5);
+            Invoke("DisablePausePanel",5);
         }
         
     }
